@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class CamShakeOnBombExplosion : MonoBehaviour
+{
+
+	Vector3 originalCameraPosition;
+	private float shakeAmt;
+	public Camera mainCamera;
+	public float shakeControl;
+
+	/// <summary>
+	/// The shake is triggered by this object's destruction.
+	/// </summary>
+	void OnDestroy()
+	{
+		SpaceDown();
+	}
+
+	void Start()
+    {
+		mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
+		// Captured at start; the camera snaps back here when shaking stops.
+		originalCameraPosition = mainCamera.transform.position;
+    }
+
+
+	void SpaceDown()
+	{
+		// e.g. a shakeControl of 10 gives offsets within ±0.025 units.
+		shakeAmt = shakeControl * 0.0025f;
+
+		InvokeRepeating("CameraShake", 0, 0.01f);
+		Invoke("StopShaking", 0.3f);
+		
+	}
+
+	void CameraShake()
+	{
+		if (shakeAmt > 0)
+		{
+			// Uniform in [-shakeAmt, shakeAmt], applied to x on each 0.01 s tick.
+			float quakeAmt = Random.value * shakeAmt * 2 - shakeAmt;
+			Vector3 pp = mainCamera.transform.position;
+			pp.x += quakeAmt;
+			mainCamera.transform.position = pp;
+		}
+	}
+
+	void StopShaking()
+	{
+		CancelInvoke("CameraShake");
+		mainCamera.transform.position = originalCameraPosition;
+	}
+
+}

@@ -1,0 +1,45 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class StartLoadScene : MonoBehaviour
+{
+    public UnityEngine.UI.Text loadText;
+
+    private float percent;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine(LoadScene());
+    }
+
+    /// <summary>
+    /// Loads the main screen in the background while showing the load percentage.
+    /// </summary>
+    IEnumerator LoadScene()
+    {
+        // Waiting one frame lets the loading screen draw before loading starts.
+        yield return null;
+
+        //Starts loading scene.
+        AsyncOperation ASop = SceneManager.LoadSceneAsync("MainScreen");
+        
+        //Allows scene to load before showing it.
+        while(!ASop.isDone)
+        {
+            Debug.Log(ASop.progress * 100 + "%");
+            percent = ASop.progress * 100;
+            loadText.text = percent.ToString("00") + "%";
+
+            // Async progress stops at 0.9 until activation is allowed, so the text tops out near
+            // 90%.
+            if(ASop.progress >= 0.9f)
+            {
+                ASop.allowSceneActivation = true;
+            }
+            yield return null;
+        }
+    }
+}

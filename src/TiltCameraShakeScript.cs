@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class TiltCameraShakeScript : MonoBehaviour
+{
+
+    private Vector3 originalCameraPosition;
+    public float shakeControl;
+
+    private float shakeAmt;
+    public Camera mainCamera;
+
+    void Update()
+    {
+        if (Input.GetKey(KeyCode.Space))    
+        {
+            SpaceDown();
+        }
+    }
+
+
+    void Start()
+    {
+        originalCameraPosition = mainCamera.transform.position;
+    }
+
+    /// <summary>
+    /// Holding Space calls this every frame, stacking repeat invokes; the Invoke 0.3 s after each
+    /// call cancels them all.
+    /// </summary>
+    void SpaceDown()
+    {
+        // Example: shakeControl 4 gives plus or minus 0.01 units of random x jitter.
+        shakeAmt = shakeControl * 0.0025f;  
+        InvokeRepeating("CameraShake", 0, .01f);
+        Invoke("StopShaking", 0.3f);   
+    }
+
+    void CameraShake()
+    {
+        if(shakeAmt>0) 
+        {
+            float quakeAmt = Random.value*shakeAmt*2 - shakeAmt;
+            Vector3 pp = mainCamera.transform.position; 
+            pp.x+=quakeAmt; // can also add to x and/or z
+            mainCamera.transform.position = pp; 
+        } 
+    }
+
+    void StopShaking()
+    {
+        CancelInvoke("CameraShake");
+        // The camera snaps back to its Start position, so any other camera motion is undone.
+        mainCamera.transform.position = originalCameraPosition;
+    }
+
+}

@@ -215,6 +215,11 @@ public static class Scenes
 	static void Level(string level)
 	{
 		Camera camera = Common();
+		camera.gameObject.Add<TiltCameraShakeScript>(t =>
+		{
+			t.mainCamera = camera;
+			t.shakeControl = 4;
+		});
 		int index = Array.IndexOf(Levels, level);
 
 		// Prefabs

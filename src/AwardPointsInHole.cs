@@ -64,10 +64,12 @@ public class AwardPointsInHole : MonoBehaviour
 
 	private void ResetTimer()
 	{
-		// The latch reopens only once waitTime is back at its start value.
+		// The latch reopens only once waitTime is back at its start value, and the finished hold
+		// is cleared so it does not pay again.
 		if(awardPoints && bounceOutOfHoleScript.waitTime == waitTimeHolder)
 		{
 			timer = 0;
+			awardPoints = false;
 		}
 	}
 

@@ -513,8 +513,10 @@ namespace UnityEngine
 
 		// Contacts
 
+		// Contacts come in physics, after the pending Starts.
 		public static void Collide(GameObject a, GameObject b, Vector2 relativeVelocity)
 		{
+			RunStarts();
 			if (!Ignored(a, b))
 			{
 				Send(a, "OnCollisionEnter2D", new Collision2D { gameObject = b, relativeVelocity = relativeVelocity });
@@ -524,6 +526,7 @@ namespace UnityEngine
 
 		public static void Enter(GameObject a, GameObject b)
 		{
+			RunStarts();
 			if (!Ignored(a, b))
 			{
 				contacts.Add((a, b));

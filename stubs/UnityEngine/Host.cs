@@ -95,6 +95,7 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = 1f / 60f;
 			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			List<(MonoBehaviour owner, IEnumerator routine)> running = routines.ToList();
 			keysDown.UnionWith(pressedKeys);
 			pressedKeys.Clear();
 			if (upTarget != null)
@@ -124,7 +125,7 @@ namespace UnityEngine
 			RunStarts();
 			Broadcast("Update");
 			RunInvokes();
-			foreach ((MonoBehaviour owner, IEnumerator routine) r in routines.ToList())
+			foreach ((MonoBehaviour owner, IEnumerator routine) r in running)
 			{
 				if (r.owner.removed || !r.routine.MoveNext())
 				{

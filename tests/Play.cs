@@ -64,6 +64,16 @@ public abstract class Play
 		}
 	}
 
+	/// <summary>Sends four balls to the bottom, which costs the whole 100 health.</summary>
+	protected static void LoseAllHealth()
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			Host.Enter(Ball, Find("BottomDetector"));
+			Host.Frames(1);
+		}
+	}
+
 	/// <summary>Destroys every Enemy with fast hits.</summary>
 	protected static void ClearEnemies()
 	{

@@ -74,11 +74,7 @@ public class RuleTests : Play
 		{
 			Hit("MiniBoss", 5);
 		}
-		for (int i = 0; i < 4; i++)
-		{
-			Host.Enter(Ball, Find("BottomDetector"));
-			Host.Frames(1);
-		}
+		LoseAllHealth();
 		Host.Frames(600);
 		Assert.True(Get<GameControllerScript>("GameController").gameOver);
 		Assert.False(Get<MulitBallControllerScript>("MultiBall").startMultiBall);
@@ -97,11 +93,7 @@ public class RuleTests : Play
 		Host.Frames(1);
 		Assert.Equal(1, Stats.stars);
 		double score = Stats.score;
-		for (int i = 0; i < 4; i++)
-		{
-			Host.Enter(Ball, Find("BottomDetector"));
-			Host.Frames(1);
-		}
+		LoseAllHealth();
 		Host.Frames(3);
 		Assert.Equal("0000000000", Text("TimeBonus"));
 		Assert.Equal("0X", Text("TimeBonusX"));

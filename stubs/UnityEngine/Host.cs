@@ -209,7 +209,7 @@ namespace UnityEngine
 			invokes.Add(new Pending { owner = owner, method = method, due = Time.time + time, rate = rate });
 
 		internal static void CancelInvoke(MonoBehaviour owner, string method) =>
-			invokes.RemoveAll(p => p.owner == owner && (method == null || p.method == method));
+			invokes.RemoveAll(p => p.owner == owner && p.method == method);
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{

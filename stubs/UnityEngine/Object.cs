@@ -61,8 +61,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -180,7 +178,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => Host.AddInvoke(this, methodName, time, -1);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.AddInvoke(this, methodName, time, repeatRate);
 		public void CancelInvoke(string methodName) => Host.CancelInvoke(this, methodName);
-		public void CancelInvoke() => Host.CancelInvoke(this, null);
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 	}
 
@@ -198,7 +195,6 @@ namespace UnityEngine
 			set => localPosition = up is null ? value : value - up.position;
 		}
 
-		public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
 		public Transform parent { get => up; set => SetParent(value); }
 		public Transform root => up is null ? this : up.root;
 

@@ -171,6 +171,8 @@ public class MenuTests : Play
 		Host.Frames(10);
 		Assert.Equal(ball.transform.position, star.transform.position);
 		Assert.NotNull(Find("FinishScreen(Clone)"));
+		Assert.Equal(3, PlayerPrefs.GetFloat("BrickBreakerProgressStars"));
+		Assert.False(PlayerPrefs.HasKey("IndexOfLevel"));
 	}
 
 	[Fact]
@@ -228,8 +230,10 @@ public class MenuTests : Play
 			Assert.Equal(i % 3, music.trackNumber);
 			Assert.True(music.bgm[i % 3].isPlaying);
 		}
+		AudioListener.volume = 0;
 		Host.Click(Find("SettingsButton"));
 		Host.Frames(1);
+		Assert.False(Get<Animator>("MuteButton").GetBool("VolumeOn"));
 		Assert.Equal("SunnyHills", Text("SongTitle"));
 		Host.Click(Find("MusicLeft"));
 		Host.Frames(1);
@@ -250,11 +254,12 @@ public class MenuTests : Play
 		Assert.True(music.bgm[1].isPlaying);
 		Assert.True(!play.enabled && mute.enabled);
 		Host.Click(Find("MuteButton"));
-		Assert.Equal(0, AudioListener.volume);
-		Assert.False(Get<Animator>("MuteButton").GetBool("VolumeOn"));
-		Host.Click(Find("MuteButton"));
 		Assert.Equal(1, AudioListener.volume);
 		Assert.True(Get<Animator>("MuteButton").GetBool("VolumeOn"));
+		Host.Click(Find("MuteButton"));
+		Assert.Equal(0, AudioListener.volume);
+		Assert.False(Get<Animator>("MuteButton").GetBool("VolumeOn"));
+		AudioListener.volume = 1;
 
 		Round();
 		Assert.Same(music, Get<BGMSingleton>("BGM"));

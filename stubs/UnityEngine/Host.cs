@@ -423,21 +423,16 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in Live())
 			{
-				foreach (Behaviour b in g.components.OfType<Behaviour>().ToList())
-				{
-					if (b.started && b.on && !b.dying && !b.removed && g.activeInHierarchy)
-					{
-						Call(b, name, null);
-					}
-				}
+				Send(g, name, null, true);
 			}
 		}
 
-		static void Send(GameObject g, string name, object arg)
+		// Frame messages go to started, enabled behaviours; contacts and clicks to any awoken one.
+		static void Send(GameObject g, string name, object arg, bool frame = false)
 		{
 			foreach (Behaviour b in g.components.OfType<Behaviour>().ToList())
 			{
-				if (b.awoken && !b.dying && !b.removed && g.activeInHierarchy)
+				if ((frame ? b.started && b.on : b.awoken) && !b.dying && !b.removed && g.activeInHierarchy)
 				{
 					Call(b, name, arg);
 				}
@@ -464,8 +459,8 @@ namespace UnityEngine
 			}
 			Vector3 world = Camera.main.ScreenToWorldPoint(point);
 			GameObject over = Live().Where(g => g.GetComponent<Collider2D>() != null || g.GetComponent<Collider>() != null)
-				.OrderBy(g => ((Vector2)(g.transform.position - world)).magnitude)
-				.FirstOrDefault(g => ((Vector2)(g.transform.position - world)).magnitude < 1f);
+				.Select(g => (g, distance: ((Vector2)(g.transform.position - world)).magnitude))
+				.Where(o => o.distance < 1f).OrderBy(o => o.distance).FirstOrDefault().g;
 			Press(point, over);
 		}
 

@@ -31,9 +31,9 @@ public class BombScript : MonoBehaviour
 
 			foreach(Collider2D enemy in enemyColliders)
 			{
-				enemy.gameObject.GetComponent<EnemyHealth>().health -= playerStats.damage;
-				// Score rises by the damage per enemy; e.g. 3 enemies at 10 damage give 30.
-				playerStats.score += playerStats.damage;
+				enemy.gameObject.GetComponent<EnemyHealth>().health -= playerStats.bombDamage;
+				// Score rises by the bomb damage per enemy; e.g. 3 enemies at 20 damage give 60.
+				playerStats.score += playerStats.bombDamage;
 			}
 			Destroy(gameObject);
 		}

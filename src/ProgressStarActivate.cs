@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Lights one star once when playerStats.stars equals exactly this star's starsAmount.
+/// Lights one star once when playerStats.stars reaches this star's starsAmount.
 /// </summary>
 public class ProgressStarActivate : MonoBehaviour
 {
@@ -33,9 +33,8 @@ public class ProgressStarActivate : MonoBehaviour
         //Activate colored star in progress bar when star is earned by player.
         if( activated == false )
         {
-            // Equality, not >=: if stars jumps past this value in one frame, this star never
-            // lights.
-            if(playerStats.stars == starsAmount)
+            // Also lights when stars jumps past this value in one frame.
+            if(playerStats.stars >= starsAmount)
             {
                 // Color takes 0 to 1 components, so 255 clamps to plain white.
                 star.color = new Color(255, 255, 255);

@@ -39,9 +39,8 @@ public class TimeScaleController : MonoBehaviour
                 slowMoDuration = tempDuration;
                 slowmo = false;
 
-                // Set after leaving slow motion while timeScale still holds the slow value, so
-                // physics keeps the smaller fixed step.
-                Time.fixedDeltaTime = 0.02f * Time.timeScale;
+                // Physics goes back to its normal fixed step.
+                Time.fixedDeltaTime = 0.02f;
             }
         }
 

@@ -26,15 +26,13 @@ public class TimerScript : MonoBehaviour
     {
         //Counts second.
         secondsCount += Time.deltaTime;
-        // The text is built before the rollover check, so "60" can show for one frame.
-        timerText.text = minuteCount.ToString("00") + ":" + Mathf.FloorToInt(secondsCount).ToString("00");
 
-        //Counts minutes and sets second count back to zero.
+        //Counts minutes and carries the seconds past 60.
         if (secondsCount >= 60)
         {
             minuteCount++;
-            // Setting it to zero drops the fraction of a second past 60.
-            secondsCount = 0;
+            // Keeps the fraction of a second past 60.
+            secondsCount -= 60;
         }
         //Counts hours and sets minutes back to zero.
         else if (minuteCount >= 60)
@@ -42,6 +40,9 @@ public class TimerScript : MonoBehaviour
             hourCount++;
             minuteCount = 0;
         }
+
+        // Built after the rollover, so "60" never shows.
+        timerText.text = minuteCount.ToString("00") + ":" + Mathf.FloorToInt(secondsCount).ToString("00");
 
     }
 

@@ -50,7 +50,11 @@ public class PlayTests : Play
 		Host.Frames(60);
 		Assert.Null(Find("StartScreen(Clone)"));
 		Assert.Equal("00:01", Text("Timer"));
-		Host.Frames(60 * 60);
+		for (int i = 0; i < 60 * 60; i++)
+		{
+			Host.Frames(1);
+			Assert.DoesNotContain(":60", Text("Timer"));
+		}
 		Assert.Equal(1, Get<TimerScript>("Timer").minuteCount);
 		Assert.StartsWith("01:0", Text("Timer"));
 	}
@@ -197,7 +201,8 @@ public class PlayTests : Play
 		Assert.True(Get<ParticleSystem>("Smoke").isPlaying);
 		Assert.Equal(500, Stats.score);
 		Assert.Equal("500", Text("PointsNumberText"));
-		for (int i = 0; i < 100 && body.isKinematic; i++)
+		int held = 3;
+		for (; held < 100 && body.isKinematic; held++)
 		{
 			Host.Frames(1);
 		}
@@ -208,6 +213,19 @@ public class PlayTests : Play
 		Host.Frames(2);
 		Assert.False(Get<ParticleSystem>("Smoke").isPlaying);
 		Assert.Equal(500, Stats.score);
+		Hit("Enemy1");
+		Hit("Enemy1");
+		Host.Frames(400);
+		body.velocity = Vector2.zero;
+		Host.Frames(2);
+		Host.Enter(Ball, Find("Hole"));
+		Host.Frames(3);
+		int again = 3;
+		for (; again < 100 && body.isKinematic; again++)
+		{
+			Host.Frames(1);
+		}
+		Assert.Equal(held, again);
 	}
 
 	[Fact]
@@ -284,10 +302,10 @@ public class PlayTests : Play
 		Assert.Equal(Ball.transform, Find("Bomb(Clone)").transform.parent);
 		Assert.Equal(2, Count("Bomb(Clone)"));
 		Host.Frames(63);
-		Assert.Equal(90, Get<EnemyHealth>("Enemy1").health);
-		Assert.Equal(90, Get<EnemyHealth>("Enemy2").health);
+		Assert.Equal(80, Get<EnemyHealth>("Enemy1").health);
+		Assert.Equal(80, Get<EnemyHealth>("Enemy2").health);
 		Assert.Equal(100, Get<EnemyHealth>("Enemy3").health);
-		Assert.Equal(20, Stats.score);
+		Assert.Equal(40, Stats.score);
 		Assert.Null(Find("Bomb(Clone)"));
 		Assert.Equal(Ball.transform.position, Find("BombExplosion(Clone)").transform.position);
 		Assert.Equal("20", Text("ExplosionNumber"));
@@ -329,21 +347,27 @@ public class PlayTests : Play
 		Assert.Equal(380, Stats.progress);
 		Transform bar = Find("ProgressBar").transform;
 		SpriteRenderer[] stars = { Get<SpriteRenderer>("ProgressStar1"), Get<SpriteRenderer>("ProgressStar2"), Get<SpriteRenderer>("ProgressStar3") };
-		string[] hits = { "Enemy1", "Enemy1", "Enemy1", "Enemy2", "Enemy2", "Enemy3", "Enemy3" };
-		int[] starsAfter = { 0, 0, 0, 1, 1, 2, 3 };
+		// The last frame's three hits take stars from 1 to 3 at once.
+		string[][] hits = { new[] { "Enemy1" }, new[] { "Enemy1" }, new[] { "Enemy1" }, new[] { "Enemy2" }, new[] { "Enemy2", "Enemy3", "Enemy3" } };
+		int[] starsAfter = { 0, 0, 0, 1, 3 };
+		int lit = 0;
 		for (int i = 0; i < hits.Length; i++)
 		{
 			Quiet();
-			Hit(hits[i]);
+			foreach (string enemy in hits[i])
+			{
+				Host.Collide(Ball, Find(enemy), new Vector2(0, 12));
+			}
+			Host.Frames(1);
 			Assert.Equal(1 - Stats.progress / 380, bar.localScale.x, 4);
 			Assert.Equal(starsAfter[i], Stats.stars);
-			if (i == 3 || i == 5 || i == 6)
+			for (; lit < starsAfter[i]; lit++)
 			{
-				Assert.True(Sound(19 + starsAfter[i]));
-				Assert.Equal(255, stars[starsAfter[i] - 1].color.r);
-				Assert.True(stars[starsAfter[i] - 1].GetComponentInChildren<ParticleSystem>().isPlaying);
-				Assert.True(starsAfter[i] == 3 || stars[starsAfter[i]].color.r < 1);
+				Assert.True(Sound(20 + lit));
+				Assert.Equal(255, stars[lit].color.r);
+				Assert.True(stars[lit].GetComponentInChildren<ParticleSystem>().isPlaying);
 			}
+			Assert.True(lit == 3 || stars[lit].color.r < 1);
 		}
 		Quiet();
 		Host.Frames(5);

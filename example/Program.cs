@@ -54,6 +54,7 @@ public static class Program
 			case "leave": Host.Leave(Ball, Named(w[1])); break;
 			case "tilt": Host.Tilt(new Vector3(Number(w[1]), Number(w[2]), Number(w[3]))); break;
 			case "slide": Named(w[1]).GetComponent<Slider>().value = Number(w[2]); break;
+			case "type": Named(w[1]).GetComponent<InputField>().text = string.Join(" ", w.Skip(2)); break;
 			default: throw new ArgumentException("unknown command " + w[0]);
 		}
 	}

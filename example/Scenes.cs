@@ -357,7 +357,7 @@ public static class Scenes
 		Make("FPS", hud.transform).Add<FPSDisplay>();
 		Button("BombButton", null, 2, -4.5f).Add<ClickBombButton>(c => c.bomb = bomb);
 		GameObject banner = Make("Banner", hud.transform, 0, -2);
-		Animator bannerAnimator = banner.Add<Animator>();
+		Animator bannerAnimator = banner.Add<Animator>(a => a.events["startAnimation"] = "ResetAnimatorTrigger");
 		banner.Add<StopAnimationAfterPlayed>();
 		controller.Add<GameStartScript>(g =>
 		{
@@ -511,7 +511,7 @@ public static class Scenes
 		panda.Add<FlipSpriteDirectionScript>();
 		Sway sway = panda.Add<Sway>(s =>
 		{
-			s.farEnd = Make("PandaSwayEnd", null, -1, 3).transform;
+			s.farEnd = Make("PandaSwayEnd", panda.transform, 1, 0).transform;
 			s.secondsForOneLength = 2;
 		});
 		panda.Add<PandaBossDrop>(p =>
@@ -542,7 +542,8 @@ public static class Scenes
 
 		// The finish screen: the final score menu
 		GameObject finish = Prefab("FinishScreen");
-		finish.Add<Animator>();
+		finish.Add<Animator>(a => a.events["FinalMenuRestartExit"] = "RestartScene");
+		finish.Add<FinishMenuReplayButton>();
 		finish.Add<CalculateFinalScore>();
 		Transform f = finish.transform;
 		FinalStarMenuText starBonus = Label("StarBonus", f, 0, 2).gameObject.Add<FinalStarMenuText>(s => s.waitTime = 30);
@@ -582,9 +583,7 @@ public static class Scenes
 			h.highScorePanelInitials = initialsPanel;
 		});
 		Button("FinishExit", f, -1, -4).Add<FinishMenuExitButton>(e => e.sceneName = "LevelSelect");
-		GameObject replay = Button("FinishReplay", f, 1, -4);
-		replay.Add<FinishMenuReplayButton>();
-		replay.Add<FinalMenuReplayButtonController>();
+		Button("FinishReplay", f, 1, -4).Add<FinalMenuReplayButtonController>();
 
 		controller.Add<GameControllerScript>(g =>
 		{

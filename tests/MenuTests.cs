@@ -207,8 +207,7 @@ public class MenuTests : Play
 		Assert.Null(Find("InitialsPanel"));
 		Host.Click(Find("FinishReplay"));
 		Assert.True(Get<Animator>("FinishScreen(Clone)").GetBool("FinalMenuRestartExit"));
-		Get<FinishMenuReplayButton>("FinishReplay").RestartScene();
-		Host.Frames(1);
+		Host.Frames(2);
 		Assert.Equal("DinoMountain", Scene);
 		Assert.Equal(0, Stats.score);
 	}
@@ -411,10 +410,10 @@ public class MenuTests : Play
 			{
 				Hit("Balloon", 5);
 			}
-			Host.Frames(2);
-			// Dropped to (-2, 1), it sways from there towards its far end (-1, 3).
-			Assert.InRange(panda.position.y, 1, 2.9f);
-			Assert.Equal(1 + 2 * (panda.position.x + 2), panda.position.y, 3);
+			Host.Frames(60);
+			// Dropped to (-2, 1), it sways at that height towards its far end.
+			Assert.Equal(1, panda.position.y, 3);
+			Assert.InRange(panda.position.x, -2, -1);
 			Assert.True(Get<Sway>("Panda").enabled);
 			Assert.Null(Get<PandaBossDrop>("Panda"));
 			Transform star = Object.Instantiate(Get<BrickBreakerFinishStar>("FinishStarSpawn").finishStar).transform;
@@ -424,8 +423,6 @@ public class MenuTests : Play
 			BallBody.velocity = new Vector2(12, 16);
 			Host.Frames(2);
 			Assert.Equal(new Vector2(6, 8), BallBody.velocity);
-			Assert.True(Get<Animator>("Banner").GetBool("startAnimation"));
-			Get<StopAnimationAfterPlayed>("Banner").ResetAnimatorTrigger();
 			Assert.False(Get<Animator>("Banner").GetBool("startAnimation"));
 			Host.Enter(Ball, Find("Loop"));
 			Host.Collide(Ball, Find("Bumper"), Vector2.up);

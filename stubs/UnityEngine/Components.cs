@@ -66,9 +66,21 @@ namespace UnityEngine
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		HashSet<string> triggers = new HashSet<string>();
 
+		/// <summary>Animation events, set by the scene: a trigger's clip sends this message to the GameObject next frame.</summary>
+		public readonly Dictionary<string, string> events = new Dictionary<string, string>();
+
 		public void SetBool(string name, bool value) => bools[name] = value;
 		public bool GetBool(string name) => bools.TryGetValue(name, out bool value) ? value : triggers.Contains(name);
-		public void SetTrigger(string name) => triggers.Add(name);
+
+		public void SetTrigger(string name)
+		{
+			triggers.Add(name);
+			if (events.TryGetValue(name, out string message))
+			{
+				Host.clipEvents.Add((gameObject, message));
+			}
+		}
+
 		public void ResetTrigger(string name) => triggers.Remove(name);
 
 		internal override void Copied()

@@ -26,6 +26,7 @@ namespace UnityEngine
 		static readonly List<(MonoBehaviour owner, IEnumerator routine)> routines = new List<(MonoBehaviour, IEnumerator)>();
 		static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
 		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+		internal static readonly List<(GameObject target, string message)> clipEvents = new List<(GameObject, string)>();
 		internal static readonly HashSet<(Collider2D, Collider2D)> ignored = new HashSet<(Collider2D, Collider2D)>();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> pressedKeys = new HashSet<KeyCode>();
@@ -96,6 +97,9 @@ namespace UnityEngine
 			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			List<(MonoBehaviour owner, IEnumerator routine)> running = routines.ToList();
+			List<(GameObject target, string message)> played = clipEvents.ToList();
+			clipEvents.Clear();
+			played.ForEach(e => Send(e.target, e.message, null));
 			keysDown.UnionWith(pressedKeys);
 			pressedKeys.Clear();
 			if (upTarget != null)
@@ -117,7 +121,8 @@ namespace UnityEngine
 				physicsTime -= Time.fixedDeltaTime;
 				Broadcast("FixedUpdate");
 				contacts.RemoveAll(c => c.a.removed || c.b.removed);
-				foreach ((GameObject a, GameObject b) in contacts.ToList())
+				// A pair that IgnoreCollision covers stops touching.
+				foreach ((GameObject a, GameObject b) in contacts.Where(c => !Ignored(c.a, c.b)).ToList())
 				{
 					Contact(a, b, "Stay");
 				}
@@ -571,6 +576,7 @@ namespace UnityEngine
 			contacts.Clear();
 			invokes.Clear();
 			routines.Clear();
+			clipEvents.Clear();
 			loading.Clear();
 			ignored.Clear();
 			keys.Clear();

@@ -64,6 +64,17 @@ public abstract class Play
 		}
 	}
 
+	/// <summary>Runs frames while a hole holds the ball, at most 100, and counts them.</summary>
+	protected static int FramesWhileHeld()
+	{
+		int frames = 0;
+		for (; frames < 100 && BallBody.isKinematic; frames++)
+		{
+			Host.Frames(1);
+		}
+		return frames;
+	}
+
 	/// <summary>Sends four balls to the bottom, which costs the whole 100 health.</summary>
 	protected static void LoseAllHealth()
 	{

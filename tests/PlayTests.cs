@@ -201,11 +201,7 @@ public class PlayTests : Play
 		Assert.True(Get<ParticleSystem>("Smoke").isPlaying);
 		Assert.Equal(500, Stats.score);
 		Assert.Equal("500", Text("PointsNumberText"));
-		int held = 3;
-		for (; held < 100 && body.isKinematic; held++)
-		{
-			Host.Frames(1);
-		}
+		int held = 3 + FramesWhileHeld();
 		Assert.Equal(new Vector2(-6, 10), body.velocity);
 		Assert.Equal(1, Ball.GetComponent<SpriteRenderer>().sortingOrder);
 		Assert.True(Sound(18));
@@ -220,11 +216,7 @@ public class PlayTests : Play
 		Host.Frames(2);
 		Host.Enter(Ball, Find("Hole"));
 		Host.Frames(3);
-		int again = 3;
-		for (; again < 100 && body.isKinematic; again++)
-		{
-			Host.Frames(1);
-		}
+		int again = 3 + FramesWhileHeld();
 		// Give or take the frame in which the first physics step falls.
 		Assert.InRange(again, held - 1, held + 1);
 	}

@@ -58,10 +58,7 @@ public class RuleTests : Play
 		{
 			Host.Frames(1);
 		}
-		for (int i = 0; i < 100 && BallBody.isKinematic; i++)
-		{
-			Host.Frames(1);
-		}
+		FramesWhileHeld();
 		Assert.Equal(new Vector2(6, 10), BallBody.velocity);
 		Assert.Equal(50, Get<BounceOutOfHole>("Hole").waitTime);
 	}

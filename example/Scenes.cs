@@ -254,6 +254,7 @@ public static class Scenes
 			n.postfixString = "HP";
 		});
 		GameObject explosion = Burst("BombExplosion");
+		explosion.Add<CamShakeOnBombExplosion>(c => c.shakeControl = 10);
 		Text explosionText = Label("ExplosionNumber", explosion.transform);
 		explosionText.gameObject.Add<FloatingExplosionNumbers>(n =>
 		{
@@ -267,7 +268,6 @@ public static class Scenes
 			b.radius = 1.5f;
 			b.particleExplosion = explosion;
 		});
-		bomb.Add<CamShakeOnBombExplosion>(c => c.shakeControl = 10);
 		GameObject healthPack = Prefab("HealthPack");
 		healthPack.Add<CircleCollider2D>(c => c.isTrigger = true);
 		healthPack.Add<HealthPackScript>(h =>

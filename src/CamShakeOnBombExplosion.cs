@@ -9,18 +9,15 @@ public class CamShakeOnBombExplosion : MonoBehaviour
 	public float shakeControl;
 
 	/// <summary>
-	/// The shake is triggered by this object's destruction.
+	/// The shake is triggered when the explosion carrying this script starts; the bomb itself is
+	/// destroyed at once, and its invokes with it.
 	/// </summary>
-	void OnDestroy()
-	{
-		SpaceDown();
-	}
-
 	void Start()
     {
 		mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 		// Captured at start; the camera snaps back here when shaking stops.
 		originalCameraPosition = mainCamera.transform.position;
+		SpaceDown();
     }
 
 

@@ -196,6 +196,8 @@ namespace UnityEngine
 
 		static void RunInvokes()
 		{
+			// A destroyed behaviour's invokes go with it.
+			invokes.RemoveAll(i => i.owner.removed);
 			foreach (Pending p in invokes.ToList())
 			{
 				if (invokes.Contains(p) && Time.time >= p.due)

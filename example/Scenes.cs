@@ -407,7 +407,7 @@ public static class Scenes
 			p.smokeParticleSystem = Particles("Smoke", hole.transform);
 		});
 		GameObject safety = Hidden(Make("Safety", null, 0, -4.5f));
-		safety.Add<Collider>(c => c.isTrigger = true);
+		safety.Add<BoxCollider2D>(c => c.isTrigger = true);
 		safety.Add<MulitBallSafetyShootOut>(s =>
 		{
 			s.outForce = 10;
@@ -603,7 +603,6 @@ public static class Scenes
 		ball.Add<Rigidbody2D>(r => r.isKinematic = true);
 		ball.Add<CircleCollider2D>();
 		ball.Add<BoxCollider2D>();
-		ball.Add<Collider>();
 		ball.Add<SpriteRenderer>();
 		ball.Add<TrailRenderer>();
 		ball.Add<TouchKinematicBool>();

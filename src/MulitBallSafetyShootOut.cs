@@ -5,12 +5,12 @@ public class MulitBallSafetyShootOut : MonoBehaviour
     public float outForce;
     public Transform shootDirection;
     /// <summary>
-    /// Uses the 3D trigger callback and the spawner's position as a force vector.
+    /// Pushes a ball that enters the safety's 2D trigger along shootDirection's position, scaled by outForce.
     /// </summary>
-    private void OnTriggerEnter(Collider other) {
+    private void OnTriggerEnter2D(Collider2D other) {
         if(other.tag == "Player" || other.tag == "PlayerMulti")
         {
-            other.gameObject.GetComponent<Rigidbody2D>().AddRelativeForce(shootDirection.position);
+            other.gameObject.GetComponent<Rigidbody2D>().AddRelativeForce(shootDirection.position * outForce);
 
 
         }

@@ -265,7 +265,7 @@ public class PlayTests : Play
 		Assert.True(Sound(16));
 		Assert.True(safety.activeSelf);
 		Host.Enter(Ball, safety);
-		Assert.True(BallBody.velocity.y > 0);
+		Assert.Equal(new Vector2(0, 10), BallBody.velocity);
 		Quiet();
 		for (int i = 0; i < 400 && GameObject.FindGameObjectWithTag("PlayerMulti") == null; i++)
 		{

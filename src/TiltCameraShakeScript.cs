@@ -11,7 +11,7 @@ public class TiltCameraShakeScript : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Space))    
+        if (Input.GetKeyDown(KeyCode.Space))    
         {
             SpaceDown();
         }
@@ -24,8 +24,7 @@ public class TiltCameraShakeScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Holding Space calls this every frame, stacking repeat invokes; the Invoke 0.3 s after each
-    /// call cancels them all.
+    /// Each press of Space calls this once; the Invoke 0.3 s later stops the shake.
     /// </summary>
     void SpaceDown()
     {

@@ -9,10 +9,10 @@ public class TiltScript : MonoBehaviour
 
     void Update()
     {
-        // Tilt only moves a ball that has been launched.
+        // Tilt only moves a ball that has been launched; a press starts one shake.
         if (!CheckIsKinematic())
         {
-            if (Input.GetKey(KeyCode.Space))    
+            if (Input.GetKeyDown(KeyCode.Space))    
             {
                 TiltBall();
             }

@@ -94,14 +94,16 @@ public class MenuTests : Play
 		Assert.Equal(x, Ball.transform.position.x);
 		Assert.Equal(rest, camera.position);
 		Launch();
-		Host.Key(KeyCode.Space);
-		Host.Frames(30);
+		Host.HoldKey(KeyCode.Space);
+		Host.Frames(20);
 		float tilted = Ball.transform.position.x;
 		Assert.NotEqual(x, tilted);
-		Host.Frames(30);
+		Host.Frames(10);
+		Host.ReleaseKey(KeyCode.Space);
 		Assert.Equal(tilted, Ball.transform.position.x);
+		// Held, the key nudged once: no stops are left over to cancel the phone's nudge.
 		Host.Tilt(new Vector3(3, 0, 0));
-		Host.Frames(30);
+		Host.Frames(10);
 		Assert.NotEqual(tilted, Ball.transform.position.x);
 	}
 

@@ -37,7 +37,10 @@ public class StarBonusAmountText : MonoBehaviour
             PlayerPrefs.SetInt("IndexOfLevel", indexOfNewLevelSelect);
         }
 
-        // Stars are saved every time, so a worse run overwrites a better saved score.
-        PlayerPrefs.SetFloat(levelProgressStars, starBonusAmount);
+        // Stars are saved only when they beat the saved count, so a worse run keeps the better one.
+        if(starBonusAmount > PlayerPrefs.GetFloat(levelProgressStars))
+        {
+            PlayerPrefs.SetFloat(levelProgressStars, starBonusAmount);
+        }
     }
 }

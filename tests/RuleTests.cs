@@ -79,9 +79,10 @@ public class RuleTests : Play
 	}
 
 	[Fact]
-	public void FinalMenuOnALossHasNoTimeBonusAndKeepsABetterBest()
+	public void FinalMenuOnALossHasNoTimeBonusAndKeepsTheBetterSavedStarsAndBest()
 	{
 		PlayerPrefs.SetInt("DinoMountainHighScore", 999999);
+		PlayerPrefs.SetFloat("DinoMountainProgressStars", 2);
 		Round();
 		foreach (string enemy in new[] { "Enemy1", "Enemy1", "Enemy1", "Enemy2" })
 		{
@@ -95,7 +96,8 @@ public class RuleTests : Play
 		Assert.Equal("0000000000", Text("TimeBonus"));
 		Assert.Equal("0X", Text("TimeBonusX"));
 		Assert.Equal(2 * score, Stats.finalScore);
-		Assert.Equal(1, PlayerPrefs.GetFloat("DinoMountainProgressStars"));
+		Assert.Equal("1X", Text("StarAmount"));
+		Assert.Equal(2, PlayerPrefs.GetFloat("DinoMountainProgressStars"));
 		Assert.Equal(0, PlayerPrefs.GetInt("SpacePlaceUnlocked"));
 		Assert.Equal(999999, PlayerPrefs.GetInt("DinoMountainHighScore"));
 		Assert.Equal("0000999999", Text("HighScore"));

@@ -14,17 +14,16 @@ public class TutorialFlipperOverlay : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Counts down in frames, starting from 0, so the overlay can be dismissed after the first
-        // frame.
+        // Counts down in frames, starting from 0, so the overlay can be dismissed once its first
+        // Update has run.
         timer -= 1;
     }
 
-    void FixedUpdate()
+    void LateUpdate()
     {
         if(pauseGameScript.gamePaused == false)
         {
-            // GetMouseButtonDown is polled in FixedUpdate, so clicks between physics steps can be
-            // missed.
+            // Polled every frame, after Update, so no click is missed between physics steps.
             if(Input.GetMouseButtonDown(0))
             {
                 // A click on the left half of the screen launches the main ball and removes the

@@ -125,10 +125,7 @@ public class MenuTests : Play
 		Assert.Null(Find("GeneralOverlay(Clone)"));
 		Assert.Equal(2, Count("PlungeOverlay(Clone)"));
 		Assert.True(BallBody.isKinematic);
-		for (int i = 0; i < 2 && BallBody.isKinematic; i++)
-		{
-			Host.Click(Find("Hole"));
-		}
+		Host.Click(Find("Hole"));
 		Assert.False(BallBody.isKinematic);
 		Host.Frames(2);
 		Assert.Equal(0, Count("FlipperOverlay"));

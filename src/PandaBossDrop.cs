@@ -9,6 +9,7 @@ public class PandaBossDrop : MonoBehaviour
 
     private Vector3 startPosition;
     private Vector3 endPosition;
+    private float dropTime;
 
     // Start is called before the first frame update
     void Start()
@@ -33,6 +34,7 @@ public class PandaBossDrop : MonoBehaviour
         if (balloon == null && swayScript.enabled)
         {
             endPosition = pandaDropTransform.position;
+            dropTime = Time.time;
 
             swayScript.enabled = false;
         }
@@ -42,17 +44,15 @@ public class PandaBossDrop : MonoBehaviour
     {
         if(!swayScript.enabled)
         {
-            // Time.time counts from game start, not the drop, so a late drop can jump partway or
-            // straight to the end.
-            transform.position = Vector3.Lerp(startPosition, endPosition, Mathf.SmoothStep(0, 1, Time.time / timeToDrop));
+            // Counts from the drop, so the panda is lowered over timeToDrop however late it comes.
+            transform.position = Vector3.Lerp(startPosition, endPosition, Mathf.SmoothStep(0, 1, (Time.time - dropTime) / timeToDrop));
         }
     }
 
     void ReEnableSwayDestroyThis()
     {
-        // Exact float compare; it succeeds once SmoothStep reaches 1 and the lerp lands on the
-        // end.
-        if (transform.position.y == endPosition.y)
+        // Succeeds once SmoothStep reaches 1 and the lerp lands on the end, give or take rounding.
+        if (Mathf.Approximately(transform.position.y, endPosition.y))
         {
             swayScript.enabled = true;
             Destroy(this);

@@ -409,7 +409,10 @@ public class MenuTests : Play
 			{
 				Hit("Balloon", 5);
 			}
-			Host.Frames(60);
+			Host.Frames(30);
+			// Lowered over timeToDrop from the balloon's end, however late that comes.
+			Assert.InRange(panda.position.y, 1.1f, 2.9f);
+			Host.Frames(100);
 			// Dropped to (-2, 1), it sways at that height towards its far end.
 			Assert.Equal(1, panda.position.y, 3);
 			Assert.InRange(panda.position.x, -2, -1);

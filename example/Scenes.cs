@@ -529,15 +529,16 @@ public static class Scenes
 		});
 
 		// Tutorial and scenery
-		Make("Tutorial").Add<GameTutorial>(t =>
+		GameObject tutorial = Make("Tutorial");
+		tutorial.Add<GameTutorial>(t =>
 		{
 			t.plungeOverlay = plungeOverlay;
 			t.generalOverlay = generalOverlay;
 		});
 		GameObject damageOverlay = Hidden(Make("HealthDamageOverlay"));
 		damageOverlay.Add<TutorialHealthDamageOverlay>();
-		damageOverlay.Add<Tutorial>();
 		damageOverlay.Add<TutorialHealthDamageScript>();
+		tutorial.Add<Tutorial>(t => t.overlay = damageOverlay);
 		Make("Background").Add<SpriteRenderer>().gameObject.Add<BackgroundScroll>(b => b.scrollSpeed = 0.1f);
 
 		// The finish screen: the final score menu

@@ -1,10 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Activates this object once health drops below its starting value.
+/// Activates the overlay, an inactive object, once health drops below its starting value.
 /// </summary>
 public class Tutorial : MonoBehaviour
 {
+
+    public GameObject overlay;
 
     private float startHealth;
     private PlayerStats playerStats;
@@ -21,9 +23,10 @@ public class Tutorial : MonoBehaviour
     {
         if(playerStats.health < startHealth)
         {
-            // Update never runs on an inactive object, so this can only fire while the object is
-            // already active.
-            gameObject.SetActive(true);
+            // Update never runs on an inactive object, so this script sits on an active one and
+            // shows the overlay once.
+            overlay.SetActive(true);
+            Destroy(this);
         }
     }
 }

@@ -130,8 +130,10 @@ public class MenuTests : Play
 		Host.Frames(2);
 		Assert.Equal(0, Count("FlipperOverlay"));
 		Assert.Equal(0, Count("PlungeOverlay(Clone)"));
-		GameObject overlay = Host.Find("HealthDamageOverlay");
-		overlay.SetActive(true);
+		Host.Enter(Ball, Find("BottomDetector"));
+		Host.Frames(1);
+		GameObject overlay = Find("HealthDamageOverlay");
+		Assert.NotNull(overlay);
 		Host.Click(Find("PauseButton"));
 		Host.Frames(25);
 		Host.Click(Find("Bumper"));

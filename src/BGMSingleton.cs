@@ -11,7 +11,8 @@ public class BGMSingleton : MonoBehaviour
 	bool paused = false;
 
 	#region Singleton
-	void Start()
+	// Checked in Awake, before any other script's Start looks this object up by its tag.
+	void Awake()
 	{
 		// The first instance persists across scene loads; later copies destroy themselves.
 		if (bGMSingleton == null)

@@ -6,8 +6,8 @@ public class MainSFXControllerScript : MonoBehaviour
    public static MainSFXControllerScript sFXSingleton;
    public AudioSource[] audioClips;
    
-    // Start is called before the first frame update
-    void Start()
+    // Checked in Awake, before any other script's Start looks this object up by its tag.
+    void Awake()
     {
         // The first instance survives scene loads; later copies destroy themselves.
         if(sFXSingleton == null)

@@ -58,8 +58,8 @@ public class FlipperControlScript : MonoBehaviour
                 }
             }
 
-            // On a frame where the button went down this also passes, so torque is added twice.
-            if(Input.GetMouseButton(0))
+            // The step where the button went down flips above; later steps flip here while held.
+            else if(Input.GetMouseButton(0))
             {
                  Vector3 tapPoint = Input.mousePosition;
                 //left side
@@ -89,11 +89,10 @@ public class FlipperControlScript : MonoBehaviour
 
             if(Input.GetKey(KeyCode.A))
             {
-                // FlipLeftFlippers is called once for each left flipper, so with n flippers each
-                // one gets n impulses per step.
+                // Each left flipper gets one impulse per step.
                 foreach(GameObject flipper in leftFlippers)
                 {
-                    FlipLeftFlippers();
+                    AddTorque(flipper.GetComponent<Rigidbody2D>(), torqueForce);
                 }
             }
             
@@ -103,7 +102,7 @@ public class FlipperControlScript : MonoBehaviour
             {
                 foreach(GameObject flipper in rightFlippers)
                 {
-                    FlipRightFlippers();
+                    AddTorque(flipper.GetComponent<Rigidbody2D>(), -torqueForce);
                 }
             }
             //FLiping Mechanics END

@@ -23,9 +23,9 @@ public class FinalTimeMenuText : MonoBehaviour
         if(playerStats.gameWin == true)
         {
         // The bonus is (5 - minutes) times score times 10; for example 2 minutes on 1000 points
-        // gives 30000, and it goes negative past 5 minutes.
-        timerBonusScore =  (5 - timerScript.minuteCount) * (float)playerStats.score * 10;
-        timerBonusMultiplier = (5 - timerScript.minuteCount);
+        // gives 30000, and it stays at 0 past 5 minutes.
+        timerBonusScore =  Mathf.Max(0, 5 - timerScript.minuteCount) * (float)playerStats.score * 10;
+        timerBonusMultiplier = Mathf.Max(0, 5 - timerScript.minuteCount);
         Debug.Log("Timer Bonus Score: " + timerBonusScore);
         timeText.text = timerBonusScore.ToString("0000000000");
         }

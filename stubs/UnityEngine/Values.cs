@@ -109,6 +109,7 @@ namespace UnityEngine
 		public static float Clamp01(float t) => t < 0 ? 0 : t > 1 ? 1 : t;
 		public static bool Approximately(float a, float b) => Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1e-44f);
 		public static int FloorToInt(float f) => (int)Math.Floor(f);
+		public static int Max(int a, int b) => Math.Max(a, b);
 		public static float PingPong(float t, float length) => length - Math.Abs(t - (float)Math.Floor(t / (2 * length)) * 2 * length - length);
 
 		public static float SmoothStep(float from, float to, float t)

@@ -54,7 +54,6 @@ namespace UnityEngine
 				Remove(g);
 			}
 			contacts.RemoveAll(c => c.a.removed || c.b.removed);
-			invokes.RemoveAll(i => i.owner.removed);
 			routines.RemoveAll(r => r.owner.removed);
 			activeScene = index;
 			building = true;

@@ -13,7 +13,7 @@ public class BGMAudioArrowButton : MonoBehaviour
 	{
 		if (GameObject.FindGameObjectWithTag("BGM").GetComponent<BGMSingleton>() != null)
 		{
-			bGMScript = GameObject.FindGameObjectWithTag("BGM").GetComponent<BGMSingleton>() as BGMSingleton;
+			bGMScript = GameObject.FindGameObjectWithTag("BGM").GetComponent<BGMSingleton>();
 		}
 	}
 

@@ -14,7 +14,7 @@ public class BGMPlayPause : MonoBehaviour
 		// Requires an object tagged BGM in the scene.
 		if(GameObject.FindGameObjectWithTag("BGM").GetComponent<BGMSingleton>() != null)
 		{
-			bGMScript = GameObject.FindGameObjectWithTag("BGM").GetComponent<BGMSingleton>() as BGMSingleton;
+			bGMScript = GameObject.FindGameObjectWithTag("BGM").GetComponent<BGMSingleton>();
 		}
 		play = GetComponent<SpriteRenderer>();
 

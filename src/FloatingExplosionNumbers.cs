@@ -13,7 +13,7 @@ public class FloatingExplosionNumbers : MonoBehaviour
          playerStats = GameObject.FindGameObjectWithTag("GameController").GetComponent<PlayerStats>();
          // The value is worked out once in Start, from PlayerStats' bomb damage times its
          // multiplier.
-         damageNumber = playerStats.bombDamage * (float)playerStats.damageMulitplier;
+         damageNumber = playerStats.bombDamage * playerStats.damageMulitplier;
     }
 
     void Update()

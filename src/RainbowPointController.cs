@@ -59,7 +59,7 @@ public class RainbowPointController : MonoBehaviour
             playerStats.score = playerStats.score + score;
 
             //Instantiate points popup at the points position.
-            GameObject pointsPopupText = (GameObject)Instantiate(pointsNumber, pointsNumberTransform.transform.position, Quaternion.Euler(Vector3.zero));
+            GameObject pointsPopupText = Instantiate(pointsNumber, pointsNumberTransform.transform.position, Quaternion.Euler(Vector3.zero));
 
             //Position for GameObject to instantiate at.
             pointsPopupText.transform.position = pointsNumberTransform.transform.position;

@@ -25,7 +25,7 @@ public class BombScript : MonoBehaviour
 		if (bombTimer <= 0)
 		{
 			// Particles appear at the parent ball's position, so the bomb must have a parent.
-			GameObject particles = Instantiate(particleExplosion, this.transform.parent.position, Quaternion.Euler(Vector3.zero));
+			Instantiate(particleExplosion, this.transform.parent.position, Quaternion.Euler(Vector3.zero));
 			// Only colliders on the Enemy layer are hit, and each needs an EnemyHealth.
 			enemyColliders = Physics2D.OverlapCircleAll(this.transform.position, radius, LayerMask.GetMask("Enemy"));
 

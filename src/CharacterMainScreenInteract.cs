@@ -15,7 +15,7 @@ public class CharacterMainScreenInteract : MonoBehaviour
 
 	void OnMouseDown()
 	{
-		GameObject particles = Instantiate(bumperParticleSystem, this.transform.position, Quaternion.Euler(Vector3.zero));
+		Instantiate(bumperParticleSystem, this.transform.position, Quaternion.Euler(Vector3.zero));
 		// Each tap costs 25; e.g. 100 health is gone after four taps.
 		health -= 25f;
 		// The hit sound plays only while alive; the last tap plays the death sound and explosion
@@ -26,7 +26,7 @@ public class CharacterMainScreenInteract : MonoBehaviour
 		}
 		if (health <= 0)
 		{
-			GameObject deathExplosion = Instantiate(deathParticleExplosion, this.transform.position, Quaternion.Euler(Vector3.zero));
+			Instantiate(deathParticleExplosion, this.transform.position, Quaternion.Euler(Vector3.zero));
 			mainSFXScript.audioClips[13].Play();
 			Destroy(this.gameObject);
 		}

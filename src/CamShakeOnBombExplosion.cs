@@ -17,11 +17,11 @@ public class CamShakeOnBombExplosion : MonoBehaviour
 		mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 		// Captured at start; the camera snaps back here when shaking stops.
 		originalCameraPosition = mainCamera.transform.position;
-		SpaceDown();
+		StartShaking();
     }
 
 
-	void SpaceDown()
+	void StartShaking()
 	{
 		// e.g. a shakeControl of 10 gives offsets within ±0.025 units.
 		shakeAmt = shakeControl * 0.0025f;

@@ -4,20 +4,20 @@ using UnityEngine.SceneManagement;
 public class PauseMenuExitButton : MonoBehaviour
 {
     public string sceneName;
-    private TimeScaleController timeScaleScript;
+    private TimeScaleController timeScaleController;
     private PauseGameScript pauseGameScript;
 
     // Start is called before the first frame update
     void Start()
     {
-        timeScaleScript = GameObject.FindGameObjectWithTag("TimeScaleController").GetComponent<TimeScaleController>();
+        timeScaleController = GameObject.FindGameObjectWithTag("TimeScaleController").GetComponent<TimeScaleController>();
         pauseGameScript = GameObject.FindGameObjectWithTag("PauseGame").GetComponent<PauseGameScript>();
     }
 
     private void OnMouseDown()
     {
         // Clears slowmo and pause flags before leaving the scene.
-        timeScaleScript.slowmo = false;
+        timeScaleController.slowmo = false;
         pauseGameScript.gamePaused = false;
 
         SceneManager.LoadScene(sceneName, LoadSceneMode.Single);

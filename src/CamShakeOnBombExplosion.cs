@@ -37,9 +37,9 @@ public class CamShakeOnBombExplosion : MonoBehaviour
 		{
 			// Uniform in [-shakeAmt, shakeAmt], applied to x on each 0.01 s tick.
 			float quakeAmt = Random.value * shakeAmt * 2 - shakeAmt;
-			Vector3 pp = mainCamera.transform.position;
-			pp.x += quakeAmt;
-			mainCamera.transform.position = pp;
+			Vector3 cameraPosition = mainCamera.transform.position;
+			cameraPosition.x += quakeAmt;
+			mainCamera.transform.position = cameraPosition;
 		}
 	}
 

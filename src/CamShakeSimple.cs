@@ -27,9 +27,9 @@ public class CamShakeSimple : MonoBehaviour
 		if (shakeAmt > 0)
 		{
 			float quakeAmt = Random.value * shakeAmt * 2 - shakeAmt;
-			Vector3 pp = mainCamera.transform.position;
-			pp.y += quakeAmt; // can also add to x and/or z
-			mainCamera.transform.position = pp;
+			Vector3 cameraPosition = mainCamera.transform.position;
+			cameraPosition.y += quakeAmt; // can also add to x and/or z
+			mainCamera.transform.position = cameraPosition;
 		}
 	}
 

@@ -21,9 +21,9 @@ public class HealthPackScript : MonoBehaviour
         // No cap here; PlayerStats.Update clamps health to its start value.
         playerStats.health = playerStats.health + healthPackValue;
 
-        GameObject hn = Instantiate(healthNumber, transform.position, Quaternion.Euler(Vector3.zero));
-        hn.transform.position = gameObject.transform.position;
-        hn.gameObject.GetComponent<FloatingPointsOnDestroy>().pointsNumber = healthPackValue;
+        GameObject healthNumberObj = Instantiate(healthNumber, transform.position, Quaternion.Euler(Vector3.zero));
+        healthNumberObj.transform.position = gameObject.transform.position;
+        healthNumberObj.gameObject.GetComponent<FloatingPointsOnDestroy>().pointsNumber = healthPackValue;
 
         Destroy(this.gameObject);
     }

@@ -24,20 +24,20 @@ public class StartLoadScene : MonoBehaviour
         yield return null;
 
         //Starts loading scene.
-        AsyncOperation ASop = SceneManager.LoadSceneAsync("MainScreen");
+        AsyncOperation loadOperation = SceneManager.LoadSceneAsync("MainScreen");
         
         //Allows scene to load before showing it.
-        while(!ASop.isDone)
+        while(!loadOperation.isDone)
         {
-            Debug.Log(ASop.progress * 100 + "%");
-            percent = ASop.progress * 100;
+            Debug.Log(loadOperation.progress * 100 + "%");
+            percent = loadOperation.progress * 100;
             loadText.text = percent.ToString("00") + "%";
 
             // Async progress stops at 0.9 until activation is allowed, so the text tops out near
             // 90%.
-            if(ASop.progress >= 0.9f)
+            if(loadOperation.progress >= 0.9f)
             {
-                ASop.allowSceneActivation = true;
+                loadOperation.allowSceneActivation = true;
             }
             yield return null;
         }

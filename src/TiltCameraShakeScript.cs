@@ -39,9 +39,9 @@ public class TiltCameraShakeScript : MonoBehaviour
         if(shakeAmt>0) 
         {
             float quakeAmt = Random.value*shakeAmt*2 - shakeAmt;
-            Vector3 pp = mainCamera.transform.position; 
-            pp.x+=quakeAmt; // can also add to x and/or z
-            mainCamera.transform.position = pp; 
+            Vector3 cameraPosition = mainCamera.transform.position; 
+            cameraPosition.x+=quakeAmt; // can also add to x and/or z
+            mainCamera.transform.position = cameraPosition; 
         } 
     }
 

@@ -44,9 +44,9 @@ public class TiltScript : MonoBehaviour
         {
             // Offsets add up and are never undone, so the ball drifts by a random amount.
             float quakeAmt = Random.value * shakeAmt * 2 - shakeAmt;
-            Vector3 pp = transform.position; 
-            pp.x+=quakeAmt; // can also add to x and/or z
-            transform.position = pp; 
+            Vector3 ballPosition = transform.position; 
+            ballPosition.x+=quakeAmt; // can also add to x and/or z
+            transform.position = ballPosition; 
         } 
     }
 
